@@ -1,0 +1,23 @@
+namespace Zenvirel.Emulation {
+
+	/// <summary>
+	/// Describes the action that caused a CollectionChanged event.
+	/// </summary>
+	public enum NotifyCollectionChangedAction {
+
+		/// <summary>
+		/// An item was added to the collection.
+		/// </summary>
+		Added = 0,
+
+		/// <summary>
+		/// An item was removed from the collection.
+		/// </summary>
+		Removed = 1,
+
+		/// <summary>
+		/// An item in the collection has voided (when all items are to be cleared).
+		/// </summary>
+		Voided = 2,
+	}
+}

@@ -1,0 +1,28 @@
+namespace Zenvirel.WebServices.Community {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.zenvirel.com")]
+    public enum PlaylistType {
+        
+        /// <remarks/>
+        ZenviRel,
+        
+        /// <remarks/>
+        Radio,
+        
+        /// <remarks/>
+        Artist,
+        
+        /// <remarks/>
+        Chart,
+        
+        /// <remarks/>
+        Subscriber,
+        
+        /// <remarks/>
+        DMCARadio,
+    }
+}

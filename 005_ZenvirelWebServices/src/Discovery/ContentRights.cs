@@ -1,0 +1,25 @@
+namespace Zenvirel.WebServices.Discovery {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.zenvirel.com")]
+    public enum ContentRights {
+        
+        /// <remarks/>
+        SampleStream,
+        
+        /// <remarks/>
+        NoChargeStream,
+        
+        /// <remarks/>
+        SubscriptionPlay,
+        
+        /// <remarks/>
+        SubscriptionStream,
+        
+        /// <remarks/>
+        PurchaseDownload,
+    }
+}

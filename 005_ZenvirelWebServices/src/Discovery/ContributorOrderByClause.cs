@@ -1,0 +1,19 @@
+namespace Zenvirel.WebServices.Discovery {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.zenvirel.com")]
+    public enum ContributorOrderByClause {
+        
+        /// <remarks/>
+        Default,
+        
+        /// <remarks/>
+        Name_Ascending,
+        
+        /// <remarks/>
+        Name_Descending,
+    }
+}

@@ -1,0 +1,19 @@
+namespace Zenvirel.WebServices.Fulfillment {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.zenvirel.com")]
+    public enum OfferType {
+        
+        /// <remarks/>
+        Paid,
+        
+        /// <remarks/>
+        Trial,
+        
+        /// <remarks/>
+        NotSpecified,
+    }
+}

@@ -1,0 +1,37 @@
+namespace Zenvirel.WebServices.Fulfillment {
+    using System.Xml.Serialization;
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("xsd", "2.0.50727.3038")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://ws.zenvirel.com")]
+    public enum QualityOfServiceEventCode {
+        
+        /// <remarks/>
+        ApplicationInstall,
+        
+        /// <remarks/>
+        ApplicationUninstall,
+        
+        /// <remarks/>
+        CommandFailed,
+        
+        /// <remarks/>
+        Fulfillment,
+        
+        /// <remarks/>
+        PDFulfillment,
+        
+        /// <remarks/>
+        CDBurnFailed,
+        
+        /// <remarks/>
+        TransferFailed,
+        
+        /// <remarks/>
+        Stream,
+        
+        /// <remarks/>
+        Download,
+    }
+}
