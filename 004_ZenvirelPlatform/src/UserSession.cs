@@ -14,19 +14,10 @@ using Zenvirel.Utilities;
 using Zenvirel.WebServices.Discovery;
 using Zenvirel.WebServices.Fulfillment;
 using Zenvirel.Emulation;
+using ContentRights = Zenvirel.WebServices.Fulfillment.ContentRights;
 
 namespace Zenvirel.Platform
 {
-	public enum ContentAction
-	{
-		Sample,
-		NoChargeStream,
-		Stream,
-		Download,
-		Own,
-		CopyToPD
-	}
-
 	[
 	Guid("9F5C8A02-771F-4965-8426-49C83C038EF3"),
 	ClassInterface(ClassInterfaceType.AutoDual),
@@ -249,7 +240,8 @@ namespace Zenvirel.Platform
 		{
 			Zenvirel.WebServices.Fulfillment.SessionInfo sessionInfo =
 				new Zenvirel.WebServices.Fulfillment.SessionInfo();
-			sessionInfo.machineActivationState = machineActivationState;
+			sessionInfo.machineActivationState =
+				(Zenvirel.WebServices.Fulfillment.MachineActivationState)machineActivationState;
 			sessionInfo.sessionId = sessionId;
 			sessionInfo.sessionKey = sessionKey;
 			sessionInfo.subscriptionId = subscriptionId;
@@ -523,7 +515,7 @@ namespace Zenvirel.Platform
 				log_.Debug(">> GetMediaLocation(mnetId=" + mnetId + ", intendedAction=" + intendedAction);
 				// Samples and no-charge streams may be requested while logged out. SessionId is
 				// then an empty string.
-				if(	intendedAction != ContentRights.Sample && 
+				if(	intendedAction != ContentRights.SampleStream && 
 					intendedAction != ContentRights.NoChargeStream)
 				{
 					EnsureUserLoggedIn();
@@ -555,7 +547,7 @@ namespace Zenvirel.Platform
 				// Obtaining a download location counts as activating this machine. The local table
 				// and the registry cache are updated without a server call.
 				if(!IsLocalHostDownloadEnabled
-					&& ContentRights.Download == intendedAction)
+					&& ContentRights.SubscriptionPlay == intendedAction)
 				{
 					log_.Info("Machine has become active as a result of download location " +
 						"being requested for a subscription content.");
@@ -586,7 +578,7 @@ namespace Zenvirel.Platform
 			string mnetId, string keyId, ContentRights licenseType, string filePath, bool force, bool checkTranferToPD)
 		{
 			// Update the root license if necessary. This will refresh the nonce. 
-			if(ContentRights.Download == licenseType)
+			if(ContentRights.SubscriptionPlay == licenseType)
 			{
 				UpdateRootLicense(false);
 			}
@@ -602,7 +594,7 @@ namespace Zenvirel.Platform
 			}
 			AcquireLeafLicense(mnetId, keyId, licenseType);
 			
-			if(ContentRights.Download == licenseType 
+			if(ContentRights.SubscriptionPlay == licenseType 
 				&& this.Drm.IsLicenseUpdateRequired(licenseType, filePath, keyId, checkTranferToPD))
 			{
 				UpdateRootLicense(true);
@@ -636,16 +628,16 @@ namespace Zenvirel.Platform
 				{
 					if(IsSubscriber && availableRights.hasSubscriptionPlay)
 					{
-						UpdateLicense(mnetId, keyId, ContentRights.Download, filePath, true, false);
+						UpdateLicense(mnetId, keyId, ContentRights.SubscriptionPlay, filePath, true, false);
 					}
 					else
 					{
-						UpdateLicense(mnetId, keyId, ContentRights.Own, filePath, true, false);
+						UpdateLicense(mnetId, keyId, ContentRights.PurchaseDownload, filePath, true, false);
 					}
 				}
 				else
 				{
-					UpdateLicense(mnetId, keyId, ContentRights.Stream, filePath, true, false);
+					UpdateLicense(mnetId, keyId, ContentRights.SubscriptionStream, filePath, true, false);
 				}
 			}
 			finally
@@ -1052,26 +1044,26 @@ namespace Zenvirel.Platform
 		private static ContentRights ActionToRights(ContentAction intendedAction)
 		{
 			// Values not listed fall back to Sample. CopyToPD needs the same rights as Download.
-			ContentRights rights = ContentRights.Sample;
+			ContentRights rights = ContentRights.SampleStream;
 			switch(intendedAction)
 			{
 				case ContentAction.Sample:
-					rights = ContentRights.Sample;
+					rights = ContentRights.SampleStream;
 					break;
 				case ContentAction.NoChargeStream:
 					rights = ContentRights.NoChargeStream;
 					break;
 				case ContentAction.Stream:
-					rights = ContentRights.Stream;
+					rights = ContentRights.SubscriptionStream;
 					break;
 				case ContentAction.Download:
-					rights = ContentRights.Download;
+					rights = ContentRights.SubscriptionPlay;
 					break;
 				case ContentAction.CopyToPD:
-					rights = ContentRights.Download;
+					rights = ContentRights.SubscriptionPlay;
 					break;
 				case ContentAction.Own:
-					rights = ContentRights.Own;
+					rights = ContentRights.PurchaseDownload;
 					break;
 			}
 			return rights;
@@ -1104,8 +1096,8 @@ namespace Zenvirel.Platform
 				// previous values.
 				machineDeactivationCount_ = accountInfo.machineDeactivationCount;
 				machineDeactivationLimit_ = accountInfo.machineDeactivationLimit;
-				// Any offer type other than NonSubscription counts as a subscription.
-				isSubscriber_ = (accountInfo.offerType != OfferType.NonSubscription);
+				// Any offer type other than NotSpecified counts as a subscription.
+				isSubscriber_ = (accountInfo.offerType != OfferType.NotSpecified);
 				hasPortableSubscription_ = accountInfo.isPortableSubscription;
 				log_.Info("Subscription = " + isSubscriber_);
 				log_.Info("Portable = " + hasPortableSubscription_);
@@ -1209,7 +1201,7 @@ namespace Zenvirel.Platform
 
 				// The same login rule as GetMediaLocation applies: only Sample and NoChargeStream
 				// work without a session.
-				if(	licenseType != ContentRights.Sample && 
+				if(	licenseType != ContentRights.SampleStream && 
 					licenseType != ContentRights.NoChargeStream)
 				{
 					EnsureUserLoggedIn();					
@@ -1249,7 +1241,7 @@ namespace Zenvirel.Platform
 				}
 				// Storing a download leaf license likewise marks this machine enabled locally.
 				if(!IsLocalHostDownloadEnabled
-					&& ContentRights.Download == licenseType)
+					&& ContentRights.SubscriptionPlay == licenseType)
 				{
 					log_.Info("Machine has become active as a result of a leaf license request " +
 						"for a subscription content.");

@@ -19,5 +19,20 @@ namespace Zenvirel.Emulation {
 		/// An item in the collection has voided (when all items are to be cleared).
 		/// </summary>
 		Voided = 2,
+
+		/// <summary> Add event</summary>
+		Add = 0,
+
+		/// <summary> Remove Event</summary>
+		Remove = 1,
+
+		/// <summary> Replace event</summary>
+		Replace = 2,
+
+		/// <summary> Move event</summary>
+		Move = 3,
+
+		/// <summary> Reset event</summary>
+		Reset = 4,
 	}
 }
