@@ -44,6 +44,7 @@ namespace Zenvirel.Stubs.Backend
 		private static readonly Dictionary<string, XmlSerializer> serializers_ = new Dictionary<string, XmlSerializer>();
 		private readonly HttpListener listener_ = new HttpListener();
 		private readonly string mediaFolder_;
+		private int requestCount_;
 		private readonly Dictionary<string, KeyValuePair<Type, object>> services_ =
 			new Dictionary<string, KeyValuePair<Type, object>>();
 
@@ -56,6 +57,7 @@ namespace Zenvirel.Stubs.Backend
 			Add("/ConfigurationService", typeof(Zenvirel.WebServices.Configuration.ConfigurationService), new ConfigurationStandIn(prefix));
 			Add("/AuthenticateService", typeof(Zenvirel.Platform.EcommStub.Authentication.AuthSOAPService), new AuthenticateStandIn(State));
 			Add("/SubscriptionService", typeof(Zenvirel.Platform.EcommStub.Subscription.SubscriptionSOAPService), new SubscriptionStandIn(State));
+			Add("/FulfillmentService", typeof(Zenvirel.WebServices.Fulfillment.FulfillmentService), new FulfillmentStandIn(State, prefix));
 		}
 
 		public string Prefix { get; private set; }
@@ -97,8 +99,17 @@ namespace Zenvirel.Stubs.Backend
 			}
 		}
 
+		/// <summary>
+		/// The number of requests served so far.
+		/// </summary>
+		public int RequestCount
+		{
+			get { return requestCount_; }
+		}
+
 		private void Handle(HttpListenerContext context)
 		{
+			Interlocked.Increment(ref requestCount_);
 			try
 			{
 				string path = context.Request.Url.AbsolutePath;

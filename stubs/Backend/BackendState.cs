@@ -3,8 +3,12 @@
 // purchase: the e-commerce stand-in records orders and answers unpaid.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 using Zenvirel.Platform;
+using Zenvirel.WebServices.Discovery;
 using Zenvirel.WebServices.Fulfillment;
+using OfferType = Zenvirel.WebServices.Fulfillment.OfferType;
 
 namespace Zenvirel.Stubs.Backend
 {
@@ -15,6 +19,13 @@ namespace Zenvirel.Stubs.Backend
 		public string OrderId;
 	}
 
+	public class UsageReport
+	{
+		public string ReportId;
+		public string[] Items;
+		public bool Acknowledged;
+	}
+
 	public class Account
 	{
 		public string UserName;
@@ -23,6 +34,13 @@ namespace Zenvirel.Stubs.Backend
 		public OfferType OfferType = OfferType.NotSpecified;
 		public readonly List<Order> Orders = new List<Order>();
 		public readonly List<string> GrantedTracks = new List<string>();
+		public readonly Dictionary<string, MediaDeviceInfo> Devices = new Dictionary<string, MediaDeviceInfo>();
+		public readonly List<UsageReport> Reports = new List<UsageReport>();
+
+		public bool IsPaidOrTrial
+		{
+			get { return OfferType == OfferType.Paid || OfferType == OfferType.Trial; }
+		}
 	}
 
 	public class BackendState
@@ -30,6 +48,58 @@ namespace Zenvirel.Stubs.Backend
 		public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
 		private readonly Dictionary<string, KeyValuePair<string, Account>> tokens_ =
 			new Dictionary<string, KeyValuePair<string, Account>>();
+		private readonly Dictionary<string, Account> sessions_ = new Dictionary<string, Account>();
+
+		public BackendState()
+		{
+			string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml");
+			XmlSerializer serializer = new XmlSerializer(typeof(Track[]), new XmlRootAttribute("catalogue") { Namespace = "http://ws.zenvirel.com" });
+			using(Stream stream = File.OpenRead(file))
+			{
+				Catalogue = (Track[])serializer.Deserialize(stream);
+			}
+		}
+
+		/// <summary>
+		/// The tracks of catalogue.xml, in its order.
+		/// </summary>
+		public Track[] Catalogue { get; private set; }
+
+		public Track GetTrack(string mnetId)
+		{
+			Track track = Array.Find(Catalogue, t => t.mnetId == mnetId);
+			if(track == null)
+			{
+				throw new FaultException(PlatformError.E_INVALID_REQUEST);
+			}
+			return track;
+		}
+
+		public string OpenSession(Account account)
+		{
+			string sessionId = Guid.NewGuid().ToString("N");
+			sessions_[sessionId] = account;
+			return sessionId;
+		}
+
+		public void CloseSession(string sessionId)
+		{
+			GetSessionAccount(sessionId);
+			sessions_.Remove(sessionId);
+		}
+
+		/// <summary>
+		/// The account of a session; an unknown session is E_LOGIN_REQUIRED.
+		/// </summary>
+		public Account GetSessionAccount(string sessionId)
+		{
+			Account account;
+			if(sessionId == null || !sessions_.TryGetValue(sessionId, out account))
+			{
+				throw new FaultException(PlatformError.E_LOGIN_REQUIRED);
+			}
+			return account;
+		}
 
 		public Account GetAccount(string userName)
 		{

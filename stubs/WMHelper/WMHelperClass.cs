@@ -240,7 +240,7 @@ namespace WMHelperLib
         {
             using (MD5 md5 = MD5.Create())
             {
-                return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(name))).ToString("B").ToUpperInvariant();
+                return new Guid(md5.ComputeHash(Encoding.UTF8.GetBytes(name))).ToString("B");
             }
         }
 
