@@ -58,6 +58,8 @@ namespace Zenvirel.Stubs.Backend
 			Add("/AuthenticateService", typeof(Zenvirel.Platform.EcommStub.Authentication.AuthSOAPService), new AuthenticateStandIn(State));
 			Add("/SubscriptionService", typeof(Zenvirel.Platform.EcommStub.Subscription.SubscriptionSOAPService), new SubscriptionStandIn(State));
 			Add("/FulfillmentService", typeof(Zenvirel.WebServices.Fulfillment.FulfillmentService), new FulfillmentStandIn(State, prefix));
+			Add("/CommunityService", typeof(Zenvirel.WebServices.Community.CommunityService), new CommunityStandIn(State));
+			Add("/DiscoveryService", typeof(Zenvirel.WebServices.Discovery.DiscoveryService), new DiscoveryStandIn(State));
 		}
 
 		public string Prefix { get; private set; }
@@ -167,6 +169,7 @@ namespace Zenvirel.Stubs.Backend
 					writer.WriteString("z:" + fault.Code);
 					writer.WriteEndElement();
 					writer.WriteElementString("faultstring", "", fault.Message);
+					writer.WriteElementString("detail", "", "");
 					writer.WriteEndElement();
 				});
 				return;

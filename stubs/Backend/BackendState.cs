@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 using Zenvirel.Platform;
+using Zenvirel.WebServices.Community;
 using Zenvirel.WebServices.Discovery;
 using Zenvirel.WebServices.Fulfillment;
 using OfferType = Zenvirel.WebServices.Fulfillment.OfferType;
@@ -36,6 +37,7 @@ namespace Zenvirel.Stubs.Backend
 		public readonly List<string> GrantedTracks = new List<string>();
 		public readonly Dictionary<string, MediaDeviceInfo> Devices = new Dictionary<string, MediaDeviceInfo>();
 		public readonly List<UsageReport> Reports = new List<UsageReport>();
+		public readonly Dictionary<string, UserPlaylist> Playlists = new Dictionary<string, UserPlaylist>();
 
 		public bool IsPaidOrTrial
 		{
