@@ -120,6 +120,10 @@ namespace Zenvirel.Stubs.Backend
 				{
 					Soap(context, service.Key, service.Value);
 				}
+				else if(path.StartsWith("/media/"))
+				{
+					Media(context, path.Substring("/media/".Length));
+				}
 				else
 				{
 					context.Response.StatusCode = 404;
@@ -133,6 +137,36 @@ namespace Zenvirel.Stubs.Backend
 			finally
 			{
 				context.Response.Close();
+			}
+		}
+
+		/// <summary>
+		/// The offset that the last media request's Range asked for.
+		/// </summary>
+		public long LastMediaOffset { get; private set; }
+
+		/// <summary>
+		/// A media file from the Range start asked for, chunked with no Content-Length and with the
+		/// integrity header that gives its length, as the content server sends it.
+		/// </summary>
+		private void Media(HttpListenerContext context, string name)
+		{
+			string file = Path.Combine(mediaFolder_, Path.GetFileName(Uri.UnescapeDataString(name)));
+			if(!File.Exists(file))
+			{
+				context.Response.StatusCode = 404;
+				return;
+			}
+			string range = context.Request.Headers["Range"];
+			long offset = range != null && range.StartsWith("bytes=") ? long.Parse(range.Substring(6).Split('-')[0]) : 0;
+			LastMediaOffset = offset;
+			using(FileStream stream = File.OpenRead(file))
+			{
+				context.Response.StatusCode = range != null ? 206 : 200;
+				context.Response.SendChunked = true;
+				context.Response.AddHeader("X-ZenviRel-IntegrityCheck", stream.Length + ";0");
+				stream.Seek(offset, SeekOrigin.Begin);
+				stream.CopyTo(context.Response.OutputStream);
 			}
 		}
 
