@@ -32,6 +32,8 @@ namespace Zenvirel.Tests
         private class RecordingDownload : SimpleDownload
         {
             public readonly List<uint> Progresses = new List<uint>();
+            public readonly ManualResetEvent Reached = new ManualResetEvent(false);
+            public DownloadTask PausedAt5Percent;
 
             public RecordingDownload(Uri uri) : base(uri)
             {
@@ -41,6 +43,14 @@ namespace Zenvirel.Tests
             {
                 base.OnProgress(progress);
                 Progresses.Add(progress);
+                if(PausedAt5Percent != null && progress >= 5)
+                {
+                    Reached.Set();
+                    while(!PausedAt5Percent.DownloadCancelled)
+                    {
+                        Thread.Sleep(5);
+                    }
+                }
             }
         }
 
@@ -122,6 +132,16 @@ namespace Zenvirel.Tests
             processor_.Stop();
             processor_.Start();
             Assert.Equal(DownloadState.Completed, Download("cancelled.wma").State);
+
+            // Cancelled in the middle of the transfer: the back end goes on serving.
+            MediaFile("large.wma", 16 * 1024 * 1024);
+            RecordingDownload large = NewDownload("large.wma");
+            large.PausedAt5Percent = task = new DownloadTask(large);
+            processor_.Schedule(task);
+            Assert.True(large.Reached.WaitOne(30000));
+            task.Cancel();
+            Assert.Equal(DownloadState.Stopped, large.State);
+            Assert.Equal(DownloadState.Completed, Download("after.wma").State);
         }
     }
 }

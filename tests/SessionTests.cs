@@ -8,6 +8,7 @@ using log4net.Repository.Hierarchy;
 using Microsoft.Win32;
 using Xunit;
 using Zenvirel.Platform;
+using Zenvirel.Platform.EcommStub;
 using Zenvirel.Stubs.Backend;
 using Zenvirel.WebServices.Fulfillment;
 using MachineActivationState = Zenvirel.Platform.MachineActivationState;
@@ -134,6 +135,23 @@ namespace Zenvirel.Tests
             Assert.False(paid.IsLocalHostDownloadEnabled);
             Assert.Equal(backend_.Server.Prefix + "media/1001.wma", paid.GetMediaLocation("1001", ContentAction.Download, out keyId));
             Assert.True(paid.IsLocalHostDownloadEnabled);
+        }
+
+        [Fact]
+        public void SubscriptionDownloadActivatesTheMachineForTheNextLogin()
+        {
+            Account account;
+            UserSession session = LoggedIn(OfferType.Paid, out account);
+            string keyId;
+            session.GetMediaLocation("1001", ContentAction.Download, out keyId);
+            session.Refresh();
+            Assert.True(session.IsLocalHostDownloadEnabled);
+
+            new UserSession().Login(new EcommStub().GetAuthenticationToken("RT", account.UserName, "secret"));
+            using(RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\ZenviRel\Subscriptions\" + account.SubscriptionId))
+            {
+                Assert.NotNull(key.GetValue("RootLicenseLastRenewalDate"));
+            }
         }
 
         [Fact]

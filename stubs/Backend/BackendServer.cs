@@ -132,7 +132,14 @@ namespace Zenvirel.Stubs.Backend
 			catch(Exception e)
 			{
 				Console.Error.WriteLine(e);
-				context.Response.StatusCode = 500;
+				try
+				{
+					context.Response.StatusCode = 500;
+				}
+				catch(InvalidOperationException)
+				{
+					// The headers went out before the client hung up: there is no status to send.
+				}
 			}
 			finally
 			{

@@ -34,9 +34,13 @@ namespace Zenvirel.Stubs.Backend
 		public string SubscriptionId = Guid.NewGuid().ToString();
 		public OfferType OfferType = OfferType.NotSpecified;
 		public readonly List<Order> Orders = new List<Order>();
-		public readonly List<string> GrantedTracks = new List<string>();
+		public readonly Dictionary<string, DateTime> GrantedTracks = new Dictionary<string, DateTime>();
 		public readonly Dictionary<string, MediaDeviceInfo> Devices = new Dictionary<string, MediaDeviceInfo>();
+		public readonly List<string> EnabledMachines = new List<string>();
+		public int MachineDeactivationCount;
+		public readonly List<DownloadHistoryItem> DownloadHistory = new List<DownloadHistoryItem>();
 		public readonly List<UsageReport> Reports = new List<UsageReport>();
+		public readonly List<QualityOfServiceEventCode> QualityOfServiceEvents = new List<QualityOfServiceEventCode>();
 		public readonly Dictionary<string, UserPlaylist> Playlists = new Dictionary<string, UserPlaylist>();
 
 		public bool IsPaidOrTrial
@@ -50,7 +54,8 @@ namespace Zenvirel.Stubs.Backend
 		public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
 		private readonly Dictionary<string, KeyValuePair<string, Account>> tokens_ =
 			new Dictionary<string, KeyValuePair<string, Account>>();
-		private readonly Dictionary<string, Account> sessions_ = new Dictionary<string, Account>();
+		private readonly Dictionary<string, KeyValuePair<Account, string>> sessions_ =
+			new Dictionary<string, KeyValuePair<Account, string>>();
 
 		public BackendState()
 		{
@@ -67,6 +72,11 @@ namespace Zenvirel.Stubs.Backend
 		/// </summary>
 		public Track[] Catalogue { get; private set; }
 
+		/// <summary>
+		/// How many media locations the fulfillment service has handed out for each track.
+		/// </summary>
+		public readonly Dictionary<string, int> MediaLocationCounts = new Dictionary<string, int>();
+
 		public Track GetTrack(string mnetId)
 		{
 			Track track = Array.Find(Catalogue, t => t.mnetId == mnetId);
@@ -77,11 +87,32 @@ namespace Zenvirel.Stubs.Backend
 			return track;
 		}
 
-		public string OpenSession(Account account)
+		public string OpenSession(Account account, string machineId)
 		{
 			string sessionId = Guid.NewGuid().ToString("N");
-			sessions_[sessionId] = account;
+			sessions_[sessionId] = new KeyValuePair<Account, string>(account, machineId);
 			return sessionId;
+		}
+
+		/// <summary>
+		/// The machine id that the session logged in with.
+		/// </summary>
+		public string GetSessionMachine(string sessionId)
+		{
+			GetSessionAccount(sessionId);
+			return sessions_[sessionId].Value;
+		}
+
+		public bool IsLoggedIn(Account account, string machineId)
+		{
+			foreach(KeyValuePair<Account, string> session in sessions_.Values)
+			{
+				if(session.Key == account && session.Value == machineId)
+				{
+					return true;
+				}
+			}
+			return false;
 		}
 
 		public void CloseSession(string sessionId)
@@ -95,12 +126,12 @@ namespace Zenvirel.Stubs.Backend
 		/// </summary>
 		public Account GetSessionAccount(string sessionId)
 		{
-			Account account;
-			if(sessionId == null || !sessions_.TryGetValue(sessionId, out account))
+			KeyValuePair<Account, string> session;
+			if(sessionId == null || !sessions_.TryGetValue(sessionId, out session))
 			{
 				throw new FaultException(PlatformError.E_LOGIN_REQUIRED);
 			}
-			return account;
+			return session.Key;
 		}
 
 		public Account GetAccount(string userName)
@@ -145,7 +176,7 @@ namespace Zenvirel.Stubs.Backend
 		{
 			lock(this)
 			{
-				GetAccount(userName).GrantedTracks.Add(mnetId);
+				GetAccount(userName).GrantedTracks[mnetId] = DateTime.Now;
 			}
 		}
 	}

@@ -1,7 +1,9 @@
-// Stand-in for ZenviRel's fulfillment service: sessions, account info, devices, media locations,
-// DRM licences in the stand-in DRM helper's text formats, and usage reports.
+// Stand-in for ZenviRel's fulfillment service: sessions, account info, devices and machines,
+// media locations, DRM licences in the stand-in DRM helper's text formats, purchases, download
+// history, usage reports and quality of service events.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Zenvirel.Platform;
 using Zenvirel.WebServices.Fulfillment;
 using ContentRightsIndicators = Zenvirel.WebServices.Discovery.ContentRightsIndicators;
@@ -31,7 +33,7 @@ namespace Zenvirel.Stubs.Backend
 			MediaDeviceInfo machine;
 			bool active = machineId != null && account.Devices.TryGetValue(machineId, out machine) && machine.isEnabled;
 			SessionInfo sessionInfo = new SessionInfo();
-			sessionInfo.sessionId = state_.OpenSession(account);
+			sessionInfo.sessionId = state_.OpenSession(account, machineId);
 			sessionInfo.sessionKey = Guid.NewGuid().ToString("N");
 			sessionInfo.subscriptionId = account.SubscriptionId;
 			sessionInfo.usageMeteringCertificate = "CERT|" + account.SubscriptionId;
@@ -41,6 +43,29 @@ namespace Zenvirel.Stubs.Backend
 				? MachineActivationState.ActiveForDownload
 				: MachineActivationState.CanBeActivatedForDownload;
 			sessionInfo.machineActivationStateSpecified = true;
+			return sessionInfo;
+		}
+
+		/// <summary>
+		/// As Login, with the machine registered as a device of the given type.
+		/// </summary>
+		public SessionInfo LoginEx(string retailerId, string retailerAuthToken, string clientGuid, bool forceLogin,
+			string machineId, string osName, string osVersion, string osServicePack, string mediaDeviceType, CustomProperty[] extraParameters)
+		{
+			SessionInfo sessionInfo = Login(retailerId, retailerAuthToken, clientGuid, forceLogin, machineId, osName, osVersion, osServicePack, extraParameters);
+			if(machineId != null)
+			{
+				Account account = state_.GetSessionAccount(sessionInfo.sessionId);
+				MediaDeviceInfo machine;
+				if(!account.Devices.TryGetValue(machineId, out machine))
+				{
+					machine = new MediaDeviceInfo { deviceId = machineId, isEnabledSpecified = true, createdDate = DateTime.Now, createdDateSpecified = true };
+				}
+				machine.deviceType = mediaDeviceType;
+				machine.lastUpdatedDate = DateTime.Now;
+				machine.lastUpdatedDateSpecified = true;
+				account.Devices[machineId] = machine;
+			}
 			return sessionInfo;
 		}
 
@@ -59,11 +84,61 @@ namespace Zenvirel.Stubs.Backend
 			accountInfo.offerSKU = offer != null ? offer.Ids[0] : null;
 			accountInfo.isPortableSubscription = account.OfferType == OfferType.Paid;
 			accountInfo.isPortableSubscriptionSpecified = true;
-			accountInfo.machineDeactivationCount = 0;
+			accountInfo.machineDeactivationCount = account.MachineDeactivationCount;
 			accountInfo.machineDeactivationCountSpecified = true;
-			accountInfo.machineDeactivationLimit = 3;
+			accountInfo.machineDeactivationLimit = MachineDeactivationLimit;
 			accountInfo.machineDeactivationLimitSpecified = true;
+			accountInfo.subscriptionDownloadEnabledMachineCount = account.EnabledMachines.Count;
+			accountInfo.subscriptionDownloadEnabledMachineCountSpecified = true;
+			accountInfo.subscriptionDownloadEnabledMachineList = account.EnabledMachines.Select(id => new Machine
+			{
+				id = id,
+				isActiveForDownload = true,
+				isActiveForDownloadSpecified = true,
+				isLoggedIn = state_.IsLoggedIn(account, id),
+				isLoggedInSpecified = true
+			}).ToArray();
 			return accountInfo;
+		}
+
+		private const int MachineDeactivationLimit = 3;
+
+		/// <summary>
+		/// The machine is no longer enabled for download, which counts against the account's
+		/// deactivation limit.
+		/// </summary>
+		public void DeactivateMachine(string sessionId, string messageId, string machineId, CustomProperty[] extraParameters)
+		{
+			Account account = state_.GetSessionAccount(sessionId);
+			MediaDeviceInfo machine = GetDevice(account, machineId);
+			if(account.MachineDeactivationCount >= MachineDeactivationLimit)
+			{
+				throw new FaultException(PlatformError.E_MACHINE_DEACTIVATION_LIMIT);
+			}
+			machine.isEnabled = false;
+			account.EnabledMachines.Remove(machineId);
+			account.MachineDeactivationCount++;
+		}
+
+		public void SetMachineName(string sessionId, string messageId, string machineId, string friendlyName, CustomProperty[] extraParameters)
+		{
+			GetDevice(state_.GetSessionAccount(sessionId), machineId).friendlyName = friendlyName;
+		}
+
+		public MediaDeviceInfo GetMediaDeviceInfo(string sessionId, string messageId, bool includeMetadata, string deviceId,
+			string deviceType, CustomProperty[] extraParameters)
+		{
+			return GetDevice(state_.GetSessionAccount(sessionId), deviceId);
+		}
+
+		private static MediaDeviceInfo GetDevice(Account account, string deviceId)
+		{
+			MediaDeviceInfo device;
+			if(deviceId == null || !account.Devices.TryGetValue(deviceId, out device))
+			{
+				throw new FaultException(PlatformError.E_INVALID_REQUEST);
+			}
+			return device;
 		}
 
 		public MediaDeviceInfo[] ListMediaDevices(string sessionId, string messageId, bool includeMetadata, CustomProperty[] extraParameters)
@@ -94,10 +169,78 @@ namespace Zenvirel.Stubs.Backend
 			{
 				redir = extension.name == "Redir" ? extension.value : redir;
 			}
+			int count;
+			state_.MediaLocationCounts.TryGetValue(mnetTrackId, out count);
+			state_.MediaLocationCounts[mnetTrackId] = count + 1;
+			if(rights == ContentRights.SubscriptionPlay || rights == ContentRights.PurchaseDownload)
+			{
+				state_.GetSessionAccount(sessionId).DownloadHistory.Add(new DownloadHistoryItem { mnetId = mnetTrackId, fulfillmentDate = DateTime.Now });
+			}
+			if(rights == ContentRights.SubscriptionPlay)
+			{
+				EnableMachine(sessionId);
+			}
 			MediaLocation mediaLocation = new MediaLocation();
 			mediaLocation.location = (redir ?? prefix_) + "media/" + mnetTrackId + ".wma";
 			mediaLocation.keyId = "key-" + mnetTrackId;
 			return mediaLocation;
+		}
+
+		/// <summary>
+		/// Handing out a subscription download location or licence activates the session's machine
+		/// for download on the account.
+		/// </summary>
+		private void EnableMachine(string sessionId)
+		{
+			Account account = state_.GetSessionAccount(sessionId);
+			string machineId = state_.GetSessionMachine(sessionId);
+			if(machineId == null || account.EnabledMachines.Contains(machineId))
+			{
+				return;
+			}
+			MediaDeviceInfo machine;
+			if(!account.Devices.TryGetValue(machineId, out machine))
+			{
+				machine = new MediaDeviceInfo { deviceId = machineId, deviceType = "PC", createdDate = DateTime.Now, createdDateSpecified = true };
+				account.Devices[machineId] = machine;
+			}
+			machine.isEnabled = machine.isEnabledSpecified = true;
+			account.EnabledMachines.Add(machineId);
+		}
+
+		public PurchaseInfoItem[] GetPurchaseInfo(string sessionId, string messageId, int offset, int maxResults, CustomProperty[] extraParameters)
+		{
+			Account account = state_.GetSessionAccount(sessionId);
+			return Purchases(account, account.GrantedTracks.Keys).Skip(offset).Take(maxResults).ToArray();
+		}
+
+		public PurchaseInfoItem[] GetPurchaseInfoFor(string sessionId, string messageId, string[] trackIds, CustomProperty[] extraParameters)
+		{
+			Account account = state_.GetSessionAccount(sessionId);
+			return Purchases(account, (trackIds ?? new string[0]).Where(account.GrantedTracks.ContainsKey)).ToArray();
+		}
+
+		private static IEnumerable<PurchaseInfoItem> Purchases(Account account, IEnumerable<string> mnetIds)
+		{
+			return mnetIds.Select(id => new PurchaseInfoItem { mnetId = id, purchasedDate = account.GrantedTracks[id], purchasedDateSpecified = true });
+		}
+
+		/// <summary>
+		/// The subscription download and purchase locations handed out to the account from
+		/// startingFrom on, paged.
+		/// </summary>
+		public DownloadHistoryItem[] GetDownloadHistory(string sessionId, string messageId, DateTime startingFrom, int offset, int maxResults, CustomProperty[] extraParameters)
+		{
+			return state_.GetSessionAccount(sessionId).DownloadHistory
+				.Where(item => item.fulfillmentDate >= startingFrom).Skip(offset).Take(maxResults).ToArray();
+		}
+
+		public void SendQualityOfServiceData(string sessionId, string messageId, QualityOfServiceEventCode eventCode,
+			QualityOfServiceFaultCode faultCode, QualityOfServiceReasonCode reasonCode, string errorCode, string message,
+			string retailerId, int sequence, string clientGUID, string clientBuildNo, DateTime timeStamp, string osVersion,
+			string wmVersion, CustomProperty[] extraParameters)
+		{
+			state_.GetSessionAccount(sessionId).QualityOfServiceEvents.Add(eventCode);
 		}
 
 		public WMRootLicense WMGetRootLicense(string sessionId, string messageId, WMClientDrmInfo wmClientDrmInfo, CustomProperty[] extraParameters)
@@ -124,6 +267,10 @@ namespace Zenvirel.Stubs.Backend
 				throw new FaultException(PlatformError.E_INVALID_REQUEST);
 			}
 			EnsureRights(sessionId, keyId.Substring("key-".Length), rights);
+			if(rights == ContentRights.SubscriptionPlay)
+			{
+				EnableMachine(sessionId);
+			}
 			WMLeafLicense leafLicense = new WMLeafLicense();
 			leafLicense.license = "LEAF|" + keyId + "|" + rights + "|" + wmClientDrmInfo.systemInfo;
 			return leafLicense;
@@ -136,6 +283,12 @@ namespace Zenvirel.Stubs.Backend
 
 		public WMReportUsageResponse WMReportDeviceUsage(string sessionId, string messageId, string usageData, string deviceName,
 			string deviceManufacturer, string deviceCanonicalName, string deviceSerialNumber, CustomProperty[] extraParameters)
+		{
+			return Report(sessionId, usageData);
+		}
+
+		public WMReportUsageResponse WMReportMediaDeviceUsage(string sessionId, string messageId, string deviceId, string deviceType,
+			string usageData, CustomProperty[] extraParameters)
 		{
 			return Report(sessionId, usageData);
 		}
@@ -190,7 +343,7 @@ namespace Zenvirel.Stubs.Backend
 			{
 				throw new FaultException(PlatformError.E_NO_PAID_SUBSCRIPTION);
 			}
-			if(rights == ContentRights.PurchaseDownload && !account.GrantedTracks.Contains(mnetId))
+			if(rights == ContentRights.PurchaseDownload && !account.GrantedTracks.ContainsKey(mnetId))
 			{
 				throw new FaultException(PlatformError.E_CONTENT_RIGHT_NOT_AVAILABLE);
 			}
