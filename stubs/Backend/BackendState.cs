@@ -49,6 +49,19 @@ namespace Zenvirel.Stubs.Backend
 		}
 	}
 
+	/// <summary>
+	/// The catalogue file: its tracks, then its video clips.
+	/// </summary>
+	[XmlRoot("catalogue", Namespace = "http://ws.zenvirel.com")]
+	public class CatalogueFile
+	{
+		[XmlElement("Track")]
+		public Track[] Tracks;
+
+		[XmlElement("VideoClip")]
+		public VideoClip[] VideoClips;
+	}
+
 	public class BackendState
 	{
 		public readonly Dictionary<string, Account> Accounts = new Dictionary<string, Account>();
@@ -60,10 +73,11 @@ namespace Zenvirel.Stubs.Backend
 		public BackendState()
 		{
 			string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "catalogue.xml");
-			XmlSerializer serializer = new XmlSerializer(typeof(Track[]), new XmlRootAttribute("catalogue") { Namespace = "http://ws.zenvirel.com" });
 			using(Stream stream = File.OpenRead(file))
 			{
-				Catalogue = (Track[])serializer.Deserialize(stream);
+				CatalogueFile catalogue = (CatalogueFile)new XmlSerializer(typeof(CatalogueFile)).Deserialize(stream);
+				Catalogue = catalogue.Tracks;
+				VideoClips = catalogue.VideoClips;
 			}
 		}
 
@@ -73,9 +87,23 @@ namespace Zenvirel.Stubs.Backend
 		public Track[] Catalogue { get; private set; }
 
 		/// <summary>
+		/// The video clips of catalogue.xml, in its order.
+		/// </summary>
+		public VideoClip[] VideoClips { get; private set; }
+
+		/// <summary>
 		/// How many media locations the fulfillment service has handed out for each track.
 		/// </summary>
 		public readonly Dictionary<string, int> MediaLocationCounts = new Dictionary<string, int>();
+
+		/// <summary>
+		/// Whether the indicators offer the rights, a Discovery or Fulfillment ContentRights, by its
+		/// name.
+		/// </summary>
+		public static bool Offers(ContentRightsIndicators offered, object rights)
+		{
+			return offered != null && (bool)typeof(ContentRightsIndicators).GetField("has" + rights).GetValue(offered);
+		}
 
 		public Track GetTrack(string mnetId)
 		{

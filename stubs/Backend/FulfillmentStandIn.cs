@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Zenvirel.Platform;
 using Zenvirel.WebServices.Fulfillment;
-using ContentRightsIndicators = Zenvirel.WebServices.Discovery.ContentRightsIndicators;
 using MachineActivationState = Zenvirel.WebServices.Fulfillment.MachineActivationState;
 
 namespace Zenvirel.Stubs.Backend
@@ -323,14 +322,7 @@ namespace Zenvirel.Stubs.Backend
 		/// </summary>
 		private void EnsureRights(string sessionId, string mnetId, ContentRights rights)
 		{
-			ContentRightsIndicators offered = state_.GetTrack(mnetId).contentRights;
-			bool available =
-				rights == ContentRights.SampleStream ? offered.hasSampleStream :
-				rights == ContentRights.NoChargeStream ? offered.hasNoChargeStream :
-				rights == ContentRights.SubscriptionStream ? offered.hasSubscriptionStream :
-				rights == ContentRights.SubscriptionPlay ? offered.hasSubscriptionPlay :
-				offered.hasPurchaseDownload;
-			if(!available)
+			if(!BackendState.Offers(state_.GetTrack(mnetId).contentRights, rights))
 			{
 				throw new FaultException(PlatformError.E_CONTENT_RIGHT_NOT_AVAILABLE);
 			}
