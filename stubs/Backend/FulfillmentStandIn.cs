@@ -54,16 +54,10 @@ namespace Zenvirel.Stubs.Backend
 			SessionInfo sessionInfo = Login(retailerId, retailerAuthToken, clientGuid, forceLogin, machineId, osName, osVersion, osServicePack, extraParameters);
 			if(machineId != null)
 			{
-				Account account = state_.GetSessionAccount(sessionInfo.sessionId);
-				MediaDeviceInfo machine;
-				if(!account.Devices.TryGetValue(machineId, out machine))
-				{
-					machine = new MediaDeviceInfo { deviceId = machineId, isEnabledSpecified = true, createdDate = DateTime.Now, createdDateSpecified = true };
-				}
+				MediaDeviceInfo machine = GetOrAddMachine(state_.GetSessionAccount(sessionInfo.sessionId), machineId, mediaDeviceType);
 				machine.deviceType = mediaDeviceType;
 				machine.lastUpdatedDate = DateTime.Now;
 				machine.lastUpdatedDateSpecified = true;
-				account.Devices[machineId] = machine;
 			}
 			return sessionInfo;
 		}
@@ -193,18 +187,30 @@ namespace Zenvirel.Stubs.Backend
 		{
 			Account account = state_.GetSessionAccount(sessionId);
 			string machineId = state_.GetSessionMachine(sessionId);
-			if(machineId == null || account.EnabledMachines.Contains(machineId))
+			if(machineId == null)
 			{
 				return;
 			}
+			GetOrAddMachine(account, machineId, "PC").isEnabled = true;
+			if(!account.EnabledMachines.Contains(machineId))
+			{
+				account.EnabledMachines.Add(machineId);
+			}
+		}
+
+		/// <summary>
+		/// The machine's device entry, added with that device type when the account has none.
+		/// </summary>
+		private static MediaDeviceInfo GetOrAddMachine(Account account, string machineId, string deviceType)
+		{
 			MediaDeviceInfo machine;
 			if(!account.Devices.TryGetValue(machineId, out machine))
 			{
-				machine = new MediaDeviceInfo { deviceId = machineId, deviceType = "PC", createdDate = DateTime.Now, createdDateSpecified = true };
+				machine = new MediaDeviceInfo { deviceId = machineId, deviceType = deviceType, isEnabledSpecified = true,
+					createdDate = DateTime.Now, createdDateSpecified = true };
 				account.Devices[machineId] = machine;
 			}
-			machine.isEnabled = machine.isEnabledSpecified = true;
-			account.EnabledMachines.Add(machineId);
+			return machine;
 		}
 
 		public PurchaseInfoItem[] GetPurchaseInfo(string sessionId, string messageId, int offset, int maxResults, CustomProperty[] extraParameters)
