@@ -72,6 +72,7 @@ namespace Zenvirel.Tests
             List<string> first = new List<string>();
             List<string> second = new List<string>();
             _IWMHelperLogEvents_OnLogMessageEventHandler firstHandler = message => first.Add(message);
+            helper.OnLogMessage -= firstHandler;
             helper.OnLogMessage += firstHandler;
             helper.OnLogMessage += message => second.Add(message);
 
@@ -91,6 +92,8 @@ namespace Zenvirel.Tests
         {
             WMHelperClass helper = new WMHelperClass();
             List<string> events = new List<string>();
+            helper.OnEnd -= () => { };
+            helper.OnBegin -= () => { };
             helper.OnBegin += () => events.Add("begin");
             helper.OnEnd += () => events.Add("end");
             string leaf = "LEAF|" + Guid.NewGuid() + "|SampleStream|" + helper.GetMachineId();

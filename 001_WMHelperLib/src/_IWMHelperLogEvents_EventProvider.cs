@@ -60,8 +60,9 @@ namespace WMHelperLib
             try
             {
                 // Taken before the removal. Above 1 means other sinks remain, so the connection
-                // point stays attached. A handler with no match changes nothing.
-                var count = this.m_aEventSinkHelpers.Count;
+                // point stays attached. A handler with no match, or no list before the first add
+                // and after the last removal, changes nothing.
+                var count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 var index = 0;
                 if (0 < count)
                 {

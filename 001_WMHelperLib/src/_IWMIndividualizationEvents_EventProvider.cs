@@ -63,8 +63,9 @@ namespace WMHelperLib
             try
             {
                 // The count includes sinks of both events. The connection point is released only
-                // when the last begin or end handler is gone.
-                var count = this.m_aEventSinkHelpers.Count;
+                // when the last begin or end handler is gone. With no list, there is nothing to
+                // remove.
+                var count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 var index = 0;
                 if (0 < count)
                 {
@@ -127,7 +128,7 @@ namespace WMHelperLib
             Monitor.Enter(this);
             try
             {
-                var count = this.m_aEventSinkHelpers.Count;
+                var count = this.m_aEventSinkHelpers == null ? 0 : this.m_aEventSinkHelpers.Count;
                 var index = 0;
                 if (0 < count)
                 {
