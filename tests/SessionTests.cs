@@ -135,6 +135,15 @@ namespace Zenvirel.Tests
             Assert.False(paid.IsLocalHostDownloadEnabled);
             Assert.Equal(backend_.Server.Prefix + "media/1001.wma", paid.GetMediaLocation("1001", ContentAction.Download, out keyId));
             Assert.True(paid.IsLocalHostDownloadEnabled);
+
+            // The server no longer lists this machine, so the refreshed device table has no entry
+            // for it: the location still arrives, and the next refresh shows the activation.
+            UserSession unlisted = LoggedIn(OfferType.Paid, out account);
+            account.Devices.Remove(unlisted.Drm.GetMachineId());
+            unlisted.IsDeviceActive("player");
+            Assert.Equal(backend_.Server.Prefix + "media/1001.wma", unlisted.GetMediaLocation("1001", ContentAction.Download, out keyId));
+            unlisted.Refresh();
+            Assert.True(unlisted.IsLocalHostDownloadEnabled);
         }
 
         [Fact]

@@ -138,9 +138,12 @@ namespace Zenvirel.Platform
 		/// </summary>
 		private void EnableLocalHostForDownloads()
 		{
-			// Already enabled means nothing to write. Otherwise the machine's entry is assumed
-			// present in the table.
-			if(IsLocalHostDownloadEnabled)
+			// Already enabled means nothing to write. With no entry for the machine in the table,
+			// for instance after its registration failed, nothing is written either; the next
+			// refresh brings the server's state.
+			if(IsLocalHostDownloadEnabled
+				|| mediaDevicesTable_ == null
+				|| !mediaDevicesTable_.ContainsKey(machineId_))
 			{
 				return;
 			}
@@ -866,16 +869,20 @@ namespace Zenvirel.Platform
 
 		private void StoreRootLicenseRecommendedRenewalPeriod(TimeSpan timeSpan)
 		{
-			RegistryKey key = Registry.CurrentUser.CreateSubKey(
-				@"Software\ZenviRel\Subscriptions\" + this.sessionInfo_.subscriptionId);
-			key.SetValue("RootLicenseRecommendedRenewalPeriod", timeSpan.ToString());
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(
+				@"Software\ZenviRel\Subscriptions\" + this.sessionInfo_.subscriptionId))
+			{
+				key.SetValue("RootLicenseRecommendedRenewalPeriod", timeSpan.ToString());
+			}
 		}
 
 		private void StoreRootLicenseLastRenewalDate(DateTime date)
 		{
-			RegistryKey key = Registry.CurrentUser.CreateSubKey(
-				@"Software\ZenviRel\Subscriptions\" + this.sessionInfo_.subscriptionId);
-			key.SetValue("RootLicenseLastRenewalDate", date.ToString());
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(
+				@"Software\ZenviRel\Subscriptions\" + this.sessionInfo_.subscriptionId))
+			{
+				key.SetValue("RootLicenseLastRenewalDate", date.ToString());
+			}
 		}
 
 		/// <summary>
