@@ -29,6 +29,12 @@ namespace Zenvirel.Tests
             Assert.Throws<ArgumentException>(() => WebServiceManager.Instance.Init(""));
             Assert.Throws<ArgumentException>(() => WebServiceManager.Instance.Init("Other", ""));
             Assert.Equal("RT", WebServiceManager.Instance.RetailerId);
+
+            // A body that is no XML at all fails the call as the protocol reports it, not with the
+            // trace's parse error.
+            FulfillmentServiceEx traced = new FulfillmentServiceEx();
+            traced.Url = backend_.Server.Prefix + "NoSuchService";
+            Assert.Null(Assert.Throws<InvalidOperationException>(() => traced.Logout("session", "1", null)).InnerException);
         }
 
         [Fact]

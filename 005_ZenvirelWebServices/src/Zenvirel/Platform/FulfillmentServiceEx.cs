@@ -331,19 +331,31 @@ namespace Zenvirel.Platform
 
                     XmlDocument document = new XmlDocument ();
                     document.XmlResolver = null;
-                    // A body that is not well-formed XML, such as an HTML error page, makes
-                    // LoadXml throw, so the caller gets that exception instead of the response.
-                    document.LoadXml (responseText);
-                    StringBuilder sb = new StringBuilder ();
-                    StringWriter sw = new StringWriter (sb);
-                    XmlTextWriter htmlWriter = new XmlTextWriter (sw);
-                    htmlWriter.Formatting = Formatting.Indented;
-                    document.Save (htmlWriter);
+                    try
+                    {
+                        document.LoadXml (responseText);
+                        StringBuilder sb = new StringBuilder ();
+                        StringWriter sw = new StringWriter (sb);
+                        XmlTextWriter htmlWriter = new XmlTextWriter (sw);
+                        htmlWriter.Formatting = Formatting.Indented;
+                        document.Save (htmlWriter);
 
-                    log_.Debug ("RESPONSE RECEIVED:\n" + sb);
+                        log_.Debug ("RESPONSE RECEIVED:\n" + sb);
+                    }
+                    catch (XmlException)
+                    {
+                        // A body that is not well-formed XML, such as an HTML error page, is logged
+                        // as it came, and the caller still gets the response.
+                        log_.Debug ("RESPONSE RECEIVED:\n" + responseText);
+                    }
                     MemoryStream result = new MemoryStream(Encoding.UTF8.GetBytes(responseText));
                     return result;
                 }
+            }
+
+            public override void Close()
+            {
+                response_.Close ();
             }
 
             public override Uri ResponseUri
