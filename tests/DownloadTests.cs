@@ -62,9 +62,9 @@ namespace Zenvirel.Tests
             return content;
         }
 
-        private RecordingDownload NewDownload(string name)
+        private RecordingDownload NewDownload(string name, string source = null)
         {
-            RecordingDownload download = new RecordingDownload(new Uri(backend_.Server.Prefix + "media/" + name));
+            RecordingDownload download = new RecordingDownload(new Uri((source ?? backend_.Server.Prefix + "media/") + name));
             download.DownloadDirectory = directory_;
             return download;
         }
@@ -72,9 +72,9 @@ namespace Zenvirel.Tests
         /// <summary>
         /// Schedules a new download and waits until it has finished.
         /// </summary>
-        private RecordingDownload Download(string name)
+        private RecordingDownload Download(string name, string source = null)
         {
-            RecordingDownload download = NewDownload(name);
+            RecordingDownload download = NewDownload(name, source);
             processor_.Schedule(new DownloadTask(download));
             DateTime deadline = DateTime.Now.AddSeconds(30);
             while(download.State != DownloadState.Completed && download.State != DownloadState.Failed
@@ -109,6 +109,11 @@ namespace Zenvirel.Tests
             RecordingDownload download = Download("partial.wma");
             Assert.Equal(DownloadState.Completed, download.State);
             Assert.Equal(100000 - 1024, backend_.Server.LastMediaOffset);
+            Assert.Equal(content, File.ReadAllBytes(Path.Combine(directory_, "partial.wma")));
+
+            // A source that answers a resume with the whole file: it replaces the partial one.
+            File.WriteAllBytes(Path.Combine(directory_, "partial.wma.tmp"), partial);
+            Assert.Equal(DownloadState.Completed, Download("partial.wma", "file://" + backend_.MediaFolder + "/").State);
             Assert.Equal(content, File.ReadAllBytes(Path.Combine(directory_, "partial.wma")));
         }
 

@@ -30,6 +30,12 @@ namespace Zenvirel.Tests
             FileUtils.MoveFile(source, target);
             Assert.False(File.Exists(source));
             Assert.Equal("new", File.ReadAllText(target));
+            Assert.Throws<FileNotFoundException>(() => FileUtils.MoveFile(source, target));
+            Assert.Equal("new", File.ReadAllText(target));
+            string bare = "moved-" + Guid.NewGuid() + ".txt";
+            FileUtils.MoveFile(target, bare);
+            Assert.Equal("new", File.ReadAllText(bare));
+            File.Delete(bare);
             Directory.Delete(directory, true);
 
             Assert.Equal("ab...", StringUtils.Truncate("abcdef", 5));

@@ -220,10 +220,19 @@ namespace Zenvirel.Components {
             log_.Debug( "Waiting for download response. uri=" + uri.AbsoluteUri);
             using( WebResponse webResponse = webRequest.GetResponse()) {
 
+                // Only a partial content answer continues at the offset. Any other answer holds
+                // the whole file, which is then written from the start.
+                if( offset > 0 && !( webResponse is HttpWebResponse
+                    && ((HttpWebResponse)webResponse).StatusCode == HttpStatusCode.PartialContent ) ) {
+                    output.SetLength( 0 );
+                    offset = 0;
+                }
+
                 // content length reported by the HttpWebResponse will
                 // be negative because of due to lack of a cotnent-length header.
                 // attempt to get the size from the download overhead file.
-                contentLength = (int)webResponse.ContentLength;
+                // A partial answer's length counts only the bytes after the offset.
+                contentLength = webResponse.ContentLength == -1 ? -1 : (int)( webResponse.ContentLength + offset );
 
                 task.EnsureNotStopped();
                 task.State = DownloadState.Transfering;

@@ -18,15 +18,18 @@ namespace Zenvirel.Utilities {
 		/// target path.
 		/// </summary>
 		public static void MoveFile( string sourcePath, string targetPath) {
-			// The comparison is ordinal, so paths that differ only in case or form still go
-			// through the delete and move.
 			if( sourcePath == targetPath ) {
 				return;
 			}
-			// The target is deleted first because File.Move fails when the target exists.
-			DeleteFile( targetPath );
+			// The target is deleted first because File.Move fails when the target exists. It is
+			// kept when the source is missing, and when both paths name the same file on a
+			// case-insensitive file system.
+			if( File.Exists( sourcePath ) && ! string.Equals( Path.GetFullPath( sourcePath ),
+				Path.GetFullPath( targetPath ), StringComparison.OrdinalIgnoreCase ) ) {
+				DeleteFile( targetPath );
+			}
 
-            string directoryName = Path.GetDirectoryName( targetPath);
+            string directoryName = Path.GetDirectoryName( Path.GetFullPath( targetPath ) );
 			EnsureDirectoryExists( directoryName );
 			File.Move( sourcePath, targetPath );
 		}
