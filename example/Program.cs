@@ -25,10 +25,18 @@ namespace Zenvirel.Example
 			string downloadDirectory = args[3];
 
 			string token;
+			EcommStub ecomm = new EcommStub();
 			try
 			{
-				EcommStub ecomm = new EcommStub();
 				ecomm.CreateUser("RT", userName, password, true);
+			}
+			catch(ApplicationException e)
+			{
+				// The user is there from an earlier run, and signs in below.
+				Console.WriteLine(e.Message);
+			}
+			try
+			{
 				token = ecomm.GetAuthenticationToken("RT", userName, password);
 			}
 			catch(ApplicationException e)

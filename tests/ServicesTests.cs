@@ -46,6 +46,9 @@ namespace Zenvirel.Tests
             Assert.Equal(new[] { "9999" }, account.Orders.Single().Ids);
             Assert.Same(account, backend_.Server.State.AccountOfToken("RT", token));
             Assert.Equal(Zenvirel.WebServices.Fulfillment.OfferType.NotSpecified, account.OfferType);
+            ApplicationException e = Assert.Throws<ApplicationException>(() => new EcommStub().CreateUser("RT", userName, "other", true));
+            Assert.Equal("User " + userName + " could not be created.", e.Message);
+            Assert.Single(account.Orders);
 
             string thirdParty = new EcommStub().GetAuthenticationToken("Other", userName, "secret");
             Assert.Same(account, backend_.Server.State.AccountOfToken("Other", thirdParty));

@@ -24,12 +24,17 @@ namespace Zenvirel.Platform.EcommStub
 		{
 			using (Authentication.AuthSOAPService service = new Authentication.AuthSOAPService())
 			{
+				service.Timeout = timeout_;
+
 				if (signupServiceUrl_ != null)
 				{
 					service.Url = signupServiceUrl_;
 				}
 				log_.Info("AuthSOAPService URL = " + service.Url);
-				service.CreateUser(username, password, retailerId);
+				if (!service.CreateUser(username, password, retailerId))
+				{
+					throw new ApplicationException("User " + username + " could not be created.");
+				}
 			}
 
 			if (addSubscription)
@@ -173,6 +178,8 @@ namespace Zenvirel.Platform.EcommStub
 			{
 				using (Authentication.AuthSOAPService service = new Authentication.AuthSOAPService())
 				{
+					service.Timeout = timeout_;
+
 					if (authenticationServiceUrl_ != null)
 					{
 						service.Url = authenticationServiceUrl_;
