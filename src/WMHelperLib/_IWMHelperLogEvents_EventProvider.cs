@@ -19,12 +19,8 @@ namespace WMHelperLib
         /// </summary>
         private void Init()
         {
-            UCOMIConnectionPoint tcp = null;
-            Guid tmp;
-            var value = new byte[]{109, 197, 213, 122, 30, 26, 164, 72, 104, 222, 93, 82, 66, 173, 151, 45};
-            tmp = new Guid(value);
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out tcp);
-            this.m_ConnectionPoint = tcp;
+            var interfaceId = new Guid(new byte[]{109, 197, 213, 122, 30, 26, 164, 72, 104, 222, 93, 82, 66, 173, 151, 45});
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -41,12 +37,12 @@ namespace WMHelperLib
                 }
                 // Each handler gets its own sink and cookie, so adding the same delegate twice
                 // makes two subscriptions that need two removals.
-                var stack = new _IWMHelperLogEvents_SinkHelper();
-                var cookie = 0;
-                this.m_ConnectionPoint.Advise(stack, out cookie);
-                stack.m_dwCookie = cookie;
-                stack.m_OnLogMessageDelegate = handler;
-                this.m_aEventSinkHelpers.Add(stack);
+                var helper = new _IWMHelperLogEvents_SinkHelper();
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnLogMessageDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {

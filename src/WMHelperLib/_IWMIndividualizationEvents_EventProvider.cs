@@ -22,12 +22,8 @@ namespace WMHelperLib
         /// </summary>
         private void Init()
         {
-            UCOMIConnectionPoint tcp = null;
-            Guid tmp;
-            var value = new byte[]{71, 99, 149, 231, 134, 134, 27, 126, 156, 99, 236, 54, 237, 175, 238, 178};
-            tmp = new Guid(value);
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp, out tcp);
-            this.m_ConnectionPoint = tcp;
+            var interfaceId = new Guid(new byte[]{71, 99, 149, 231, 134, 134, 27, 126, 156, 99, 236, 54, 237, 175, 238, 178});
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref interfaceId, out this.m_ConnectionPoint);
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -44,12 +40,12 @@ namespace WMHelperLib
                 }
                 // One sink and cookie per handler. Only the end delegate is set, so remove_OnBegin
                 // passes over this sink.
-                var stack = new _IWMIndividualizationEvents_SinkHelper();
-                var cookie = 0;
-                this.m_ConnectionPoint.Advise(stack, out cookie);
-                stack.m_dwCookie = cookie;
-                stack.m_OnEndDelegate = handler;
-                this.m_aEventSinkHelpers.Add(stack);
+                var helper = new _IWMIndividualizationEvents_SinkHelper();
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnEndDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
@@ -110,12 +106,12 @@ namespace WMHelperLib
                     this.Init();
                 }
                 // Only the begin delegate is set, so remove_OnEnd passes over this sink.
-                var stack = new _IWMIndividualizationEvents_SinkHelper();
-                var cookie = 0;
-                this.m_ConnectionPoint.Advise(stack, out cookie);
-                stack.m_dwCookie = cookie;
-                stack.m_OnBeginDelegate = handler;
-                this.m_aEventSinkHelpers.Add(stack);
+                var helper = new _IWMIndividualizationEvents_SinkHelper();
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
+                helper.m_OnBeginDelegate = handler;
+                this.m_aEventSinkHelpers.Add(helper);
             }
             finally
             {
