@@ -60,14 +60,14 @@ namespace Zenvirel.Tests
         }
 
         [Fact]
-        public void TryDequeueFormsNeverBlock()
+        public void TryEnqueueAndTryDequeueNeverBlock()
         {
             ProducerConsumerQueue queue = new ProducerConsumerQueue(1);
             object item;
             Assert.False(queue.TryDequeue(out item));
             Assert.Null(item);
-            Assert.True(queue.TryDequeue("added"));
-            Assert.False(queue.TryDequeue("over capacity"));
+            Assert.True(queue.TryEnqueue("added"));
+            Assert.False(queue.TryEnqueue("over capacity"));
             Assert.True(queue.TryDequeue(out item));
             Assert.Equal("added", item);
         }

@@ -119,8 +119,8 @@ namespace Zenvirel.Concurrency
 		/// Adds an item in the queue. Returns immediately.
 		/// </summary>
 		/// <returns>True, if successfully added the queue. False, if the queue is full.</returns>
-		public bool TryDequeue(object item) {
-			// Despite its name this adds the item and never blocks; it ignores the abort flag.
+		public bool TryEnqueue(object item) {
+			// Never blocks, and ignores the abort flag.
 			lock( syncObject_ ) {
 				if( queue_.Count >= maxLength_ ) {
 					return false;
