@@ -114,8 +114,6 @@ namespace Zenvirel.Platform
 		{
 			get
 			{
-				bool isEnabled = true;
-		
 				if(!StringUtils.IsNotEmpty(machineId_))
 				{
 					return false;
@@ -129,7 +127,7 @@ namespace Zenvirel.Platform
 		
 				// Enabled only when a machine id is known and the device table holds an entry for
 				// it. A null table or a missing entry means disabled.
-				return (((MediaDeviceInfo)mediaDevicesTable_[machineId_]).isEnabled == isEnabled);
+				return ((MediaDeviceInfo)mediaDevicesTable_[machineId_]).isEnabled;
 			}
 		}
 
@@ -336,14 +334,12 @@ namespace Zenvirel.Platform
 		public void IsDeviceActive([In] string deviceName, out int isActive)
 		{
 			// COM callers receive 1 or 0 instead of a bool.
-			isActive = 0;
 			isActive = IsDeviceActive(deviceName) ? 1 : 0;
 		}
 		
 		[ComVisible(false)] 		
 		public bool IsDeviceActive(string deviceName)
 		{
-			bool isEnabled = true;
 			MediaDeviceInfo deviceInfo = null;
 			log_.Debug(">> IsDeviceActive(deviceName=" + deviceName + ")");
 			try
@@ -376,7 +372,7 @@ namespace Zenvirel.Platform
 				log_.Debug("<< IsDeviceActive(" + deviceName + ")");
 			}
 			// This reads false when no device info was obtained.
-			bool isDeviceActive = deviceInfo != null ? deviceInfo.isEnabled == isEnabled : false;
+			bool isDeviceActive = deviceInfo != null && deviceInfo.isEnabled;
 			log_.Info("Device " + deviceName + " activation status = " + isDeviceActive);
 			return isDeviceActive;
 		}
@@ -504,7 +500,6 @@ namespace Zenvirel.Platform
 		[ComVisible(true)]
 		public string GetMediaLocation(string mnetId, ContentAction intendedAction, out string keyId)
 		{
-			keyId = null;
 			MediaLocation response = GetMediaLocation(mnetId, ActionToRights(intendedAction));
 			keyId = response.keyId;
 			return response.location;
@@ -805,19 +800,19 @@ namespace Zenvirel.Platform
 						log_.Debug("Root license was not updated because this machine is not active.");
 						return;
 					}
-					DateTime nextRenewal;
-					TimeSpan timeSpan;
+					DateTime lastRenewal;
+					TimeSpan recommendedRenewalPeriod;
 					// Skip renewal only when both registry values load and the time since the last
 					// renewal is shorter than the recommended period. For example, renewed 3 days
 					// ago with a period of 168 hours (7 days) means no request. A missing or
 					// unparsable value always leads to a fetch.
-					if( LoadRootLicenseLastRenewalDate(out nextRenewal)
-						&& LoadRootLicenseRecommendedRenewalPeriod(out timeSpan)
-						&& timeSpan > DateTime.Now - nextRenewal)
+					if( LoadRootLicenseLastRenewalDate(out lastRenewal)
+						&& LoadRootLicenseRecommendedRenewalPeriod(out recommendedRenewalPeriod)
+						&& recommendedRenewalPeriod > DateTime.Now - lastRenewal)
 					{
 						log_.DebugFormat("Root license appears to be up-to-date. " + 
 							"Last update happened on {0}. Recommended renewal is {1} days.", 
-							nextRenewal, timeSpan.TotalDays);
+							lastRenewal, recommendedRenewalPeriod.TotalDays);
 						return;
 					}
 				}
@@ -976,7 +971,7 @@ namespace Zenvirel.Platform
 		/// </summary>
 		private Hashtable LoadMediaDeviceInfoCollectionForAnonymousUser()
 		{
-			Hashtable hashtable = new Hashtable();
+			Hashtable enabledDevices = new Hashtable();
 			try 
 			{
 				// Every subscription cached for this Windows user is scanned, because no session,
@@ -985,21 +980,20 @@ namespace Zenvirel.Platform
 				{
 					if(subscriptionsKey != null)
 					{
-						foreach(string subKeyName in subscriptionsKey.GetSubKeyNames())
+						foreach(string subscriptionId in subscriptionsKey.GetSubKeyNames())
 						{
-							string subscriptionId = subKeyName;
-							Hashtable hashtable2 = LoadMediaDeviceInfoCollection(
+							Hashtable mediaDevices = LoadMediaDeviceInfoCollection(
 								subscriptionId);
-							if(hashtable2 != null)
+							if(mediaDevices != null)
 							{
-								foreach(MediaDeviceInfo mediaDevice in hashtable2.Values)
+								foreach(MediaDeviceInfo mediaDevice in mediaDevices.Values)
 								{
 									// Only enabled devices are kept. When the same deviceId
 									// appears under several subscriptions, the last subscription
 									// enumerated wins.
 									if(mediaDevice.isEnabled)
 									{
-										hashtable[mediaDevice.deviceId] = mediaDevice;
+										enabledDevices[mediaDevice.deviceId] = mediaDevice;
 									}
 								}
 							}
@@ -1010,7 +1004,7 @@ namespace Zenvirel.Platform
 			catch 
 			{
 			}
-			return hashtable;
+			return enabledDevices;
 		}
 
 		private void StoreMediaDeviceInfoCollection(Hashtable mediaDevices)
