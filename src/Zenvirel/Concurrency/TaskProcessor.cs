@@ -204,7 +204,7 @@ namespace Zenvirel.Concurrency
 				{
 					foreach (DictionaryEntry entry in threadDataTable_)
 					{
-						threadList.Add((Thread)entry.Key);
+						threadList.Add(entry.Key);
 
 						// Cancel data element if task can be cancelled
 						object dataObject = entry.Value;

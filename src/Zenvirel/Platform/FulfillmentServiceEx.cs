@@ -144,9 +144,9 @@ namespace Zenvirel.Platform
                 document.LoadXml (text_.ToString ());
                 StringBuilder sb = new StringBuilder ();
                 StringWriter sw = new StringWriter (sb);
-                XmlTextWriter htmlWriter = new XmlTextWriter (sw);
-                htmlWriter.Formatting = Formatting.Indented;
-                document.Save (htmlWriter);
+                XmlTextWriter xmlWriter = new XmlTextWriter (sw);
+                xmlWriter.Formatting = Formatting.Indented;
+                document.Save (xmlWriter);
 
                 log_.Debug ("REQUEST SENT:\n" + sb);
                 // The buffer is cleared so a second Close does not log the same request again;
@@ -265,8 +265,7 @@ namespace Zenvirel.Platform
             {
                 // The response is returned as is here; logging of responses happens in
                 // FulfillmentServiceEx.GetWebResponse, which wraps it.
-                WebResponse response = request_.GetResponse ();
-                return response;
+                return request_.GetResponse ();
             }
 
 
@@ -336,9 +335,9 @@ namespace Zenvirel.Platform
                         document.LoadXml (responseText);
                         StringBuilder sb = new StringBuilder ();
                         StringWriter sw = new StringWriter (sb);
-                        XmlTextWriter htmlWriter = new XmlTextWriter (sw);
-                        htmlWriter.Formatting = Formatting.Indented;
-                        document.Save (htmlWriter);
+                        XmlTextWriter xmlWriter = new XmlTextWriter (sw);
+                        xmlWriter.Formatting = Formatting.Indented;
+                        document.Save (xmlWriter);
 
                         log_.Debug ("RESPONSE RECEIVED:\n" + sb);
                     }
@@ -348,8 +347,7 @@ namespace Zenvirel.Platform
                         // as it came, and the caller still gets the response.
                         log_.Debug ("RESPONSE RECEIVED:\n" + responseText);
                     }
-                    MemoryStream result = new MemoryStream(Encoding.UTF8.GetBytes(responseText));
-                    return result;
+                    return new MemoryStream(Encoding.UTF8.GetBytes(responseText));
                 }
             }
 
